@@ -1,0 +1,31 @@
+using System.CodeDom.Compiler;
+using Microsoft.EntityFrameworkCore;
+using Npgsql;
+using dalrimex.ApplicationEvent.Role.Enums;
+using dalrimex.Core.Extensions.Persistence;
+using System.Runtime.CompilerServices;
+
+namespace dalrimex.ApplicationEvent.Role;
+
+/// <summary>
+/// Both methods take the same schema so the Npgsql data source and the EF Core model agree on where
+/// the role enum types live.
+/// </summary>
+public static class Extensions
+{
+    // Registers PostgreSQL enum type mappings with Npgsql under the snake-cased
+    // schema-qualified name.
+    public static void RegisterRoleEnums(this NpgsqlDataSourceBuilder dataSourceBuilder, string schema)
+    {
+        // The qualified name is snake-cased as a whole, so the schema part is converted too.
+        dataSourceBuilder.MapEnum<RoleScope>((schema + ".RoleScope").ToSnakeCase());
+        dataSourceBuilder.MapEnum<RoleType>((schema + ".RoleType").ToSnakeCase());
+    }
+
+    // Declares the corresponding PostgreSQL enum types on the EF Core model.
+    public static void UseRoleEnums(this ModelBuilder modelBuilder, string schema)
+    {
+        modelBuilder.HasPostgresEnum<RoleScope>(schema);
+        modelBuilder.HasPostgresEnum<RoleType>(schema);
+    }
+}
