@@ -1,0 +1,7 @@
+namespace dalrimex.ApplicationEvent.Role.Enums;
+
+public enum RoleScope
+{
+    Global,
+    Operation
+}
