@@ -13,13 +13,12 @@ namespace dalrimex.ApplicationEvent.Role;
 /// </summary>
 public static class Extensions
 {
-    // Registers PostgreSQL enum type mappings with Npgsql under the snake-cased
-    // schema-qualified name.
+    // Registers PostgreSQL enum type mappings with Npgsql under the schema-qualified name,
+    // the schema kept as given and the type name snake-cased as HasPostgresEnum names it.
     public static void RegisterRoleEnums(this NpgsqlDataSourceBuilder dataSourceBuilder, string schema)
     {
-        // The qualified name is snake-cased as a whole, so the schema part is converted too.
-        dataSourceBuilder.MapEnum<RoleScope>((schema + ".RoleScope").ToSnakeCase());
-        dataSourceBuilder.MapEnum<RoleType>((schema + ".RoleType").ToSnakeCase());
+        dataSourceBuilder.MapEnum<RoleScope>(schema + "." + "RoleScope".ToSnakeCase());
+        dataSourceBuilder.MapEnum<RoleType>(schema + "." + "RoleType".ToSnakeCase());
     }
 
     // Declares the corresponding PostgreSQL enum types on the EF Core model.
