@@ -1,9 +1,7 @@
-using System.CodeDom.Compiler;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
 using dalrimex.ApplicationEvent.Role.Enums;
 using dalrimex.Core.Extensions.Persistence;
-using System.Runtime.CompilerServices;
 
 namespace dalrimex.ApplicationEvent.Role;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using dalrimex.Bus.Contracts;
 using dalrimex.Bus.Saga;
 
