@@ -22,7 +22,7 @@ public static class RoleEvent
         public string? Color { get; set; }
         public string? Icon { get; set; }
         public string? Query { get; set; }
-        public string? ExternalReference { get; set; } = default!;
+        public string? ExternalReference { get; set; }
     }
     
     public sealed record Updated : IIdentifiable<Guid>
@@ -36,7 +36,7 @@ public static class RoleEvent
         public string? Color { get; set; }
         public string? Icon { get; set; }
         public string? Query { get; set; }
-        public string? ExternalReference { get; set; } = default!;
+        public string? ExternalReference { get; set; }
     }
 
     /// <summary>
